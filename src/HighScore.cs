@@ -1,0 +1,23 @@
+using System;
+
+[Serializable]
+public class HighScore : UnityEngine.MonoBehaviour
+{
+
+	public HighScore()
+	{
+	}
+
+	public virtual void Start()
+	{
+		((UnityEngine.Component)this).guiText.text = UnityEngine.PlayerPrefs.GetInt("HighScore").ToString();
+	}
+
+	public new virtual void Update()
+	{
+	}
+
+	public new virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+
+[Serializable]
+public class Score : UnityEngine.MonoBehaviour
+{
+	[NonSerialized]
+	public static float score;
+
+	public Score()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public new virtual void Update()
+	{
+		((UnityEngine.Component)this).guiText.text = score.ToString();
+	}
+
+	public new virtual void Main()
+	{
+	}
+}

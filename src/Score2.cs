@@ -1,0 +1,28 @@
+using System;
+
+[Serializable]
+public class Score2 : UnityEngine.MonoBehaviour
+{
+	[NonSerialized]
+	public static float lastBallCount;
+	public float startCount = 10;
+
+	public Score2()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Inspector value resets the count per scene load.
+		lastBallCount = startCount;
+	}
+
+	public new virtual void Update()
+	{
+		((UnityEngine.Component)this).guiText.text = lastBallCount.ToString();
+	}
+
+	public new virtual void Main()
+	{
+	}
+}

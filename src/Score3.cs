@@ -1,0 +1,23 @@
+using System;
+
+[Serializable]
+public class Score3 : UnityEngine.MonoBehaviour
+{
+
+	public Score3()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public new virtual void Update()
+	{
+		((UnityEngine.Component)this).guiText.text = TitleMenu.scoreTotal.ToString();
+	}
+
+	public new virtual void Main()
+	{
+	}
+}
