@@ -40,7 +40,7 @@ public class Launcher : UnityEngine.MonoBehaviour
 				if (isSavePower)
 				{
 					UnityEngine.GameObject shell = (UnityEngine.GameObject)UnityEngine.GameObject.Instantiate(shellPrefab, ((UnityEngine.Component)this).transform.position, UnityEngine.Quaternion.identity);
-					((UnityEngine.Component)shell).rigidbody2D.velocity = (UnityEngine.Vector2)(((UnityEngine.Component)this).transform.up * (12 + Gage2.cooldown * 5));
+					shell.rigidbody2D.velocity = (UnityEngine.Vector2)(((UnityEngine.Component)this).transform.up * (12 + Gage2.cooldown * 5));
 					isSavePower = false;
 					// One ball is spent per release; the floor hit later checks this count.
 					Score2.lastBallCount -= 1;
