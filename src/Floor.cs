@@ -81,9 +81,9 @@ public class Floor : UnityEngine.MonoBehaviour
 			}
 
 			// 最高得点の更新
-			if (TitleMenu.scoreTotal > UnityEngine.PlayerPrefs.GetInt("HighScore"))
+			if (TitleMenu.scoreTotal > UnityEngine.PlayerPrefs.GetFloat("HighScore"))
 			{
-				UnityEngine.PlayerPrefs.SetInt("HighScore", (int)TitleMenu.scoreTotal);
+				UnityEngine.PlayerPrefs.SetFloat("HighScore", TitleMenu.scoreTotal);
 				UnityEngine.PlayerPrefs.Save();
 			}
 		}

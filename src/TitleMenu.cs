@@ -28,7 +28,7 @@ public class TitleMenu : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.GUI.skin = mainmenuSkin;
 		// Reads preferences every GUI event rather than caching the best total.
-		UnityEngine.GUI.Label(new UnityEngine.Rect(600, 10, 50, 50), "最高得点：" + UnityEngine.PlayerPrefs.GetInt("HighScore").ToString(), UnityEngine.GUI.skin.FindStyle("lblHighScore"));
+		UnityEngine.GUI.Label(new UnityEngine.Rect(600, 10, 50, 50), "最高得点：" + UnityEngine.PlayerPrefs.GetFloat("HighScore").ToString(), UnityEngine.GUI.skin.FindStyle("lblHighScore"));
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(10, 10, 200, 150), string.Empty, UnityEngine.GUI.skin.FindStyle("btnStart")))
 			UnityEngine.Application.LoadLevel("scene1");
 	}

@@ -237,10 +237,10 @@ namespace UnityEngine
 	{
 		// Kept in a file in the working folder, read at the first use.
 		const string file = "playerprefs.txt";
-		static Dictionary<string, int> values = File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1])) : new Dictionary<string, int>();
+		static Dictionary<string, float> values = File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => float.Parse(p[1])) : new Dictionary<string, float>();
 
-		public static int GetInt(string key) => values.GetValueOrDefault(key);
-		public static void SetInt(string key, int value) { values[key] = value; }
+		public static float GetFloat(string key) => values.GetValueOrDefault(key);
+		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static void Save() { File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value)); }
 	}
 }

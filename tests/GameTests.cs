@@ -7,7 +7,7 @@ public class GameTests
 	// A host in scene1 after the stage's first frame, with the given stages already played.
 	static Host Stage(int played = 0)
 	{
-		PlayerPrefs.SetInt("HighScore", 0);
+		PlayerPrefs.SetFloat("HighScore", 0);
 		Gage1.cooldown = 0;
 		Host host = new Host();
 		host.Run("wait 0.02");
@@ -30,7 +30,7 @@ public class GameTests
 	[Fact]
 	public void TitleShowsTheHighScoreStartsAStageAndResetsOnReturn()
 	{
-		PlayerPrefs.SetInt("HighScore", 7);
+		PlayerPrefs.SetFloat("HighScore", 7);
 		Host host = new Host();
 		Assert.Contains("Label lblHighScore 最高得点：7", host.Run("wait 0.02"));
 		Assert.Contains("level title", host.Run("click 300 300"));
@@ -126,14 +126,14 @@ public class GameTests
 		Host host = Shot();
 		Score2.lastBallCount = 0;
 		Score.score = 5;
-		TitleMenu.scoreTotal = 12;
+		TitleMenu.scoreTotal = 12.5f;
 		string screen = host.Run("floor");
 		Assert.Contains("clear(Clone)", screen);
 		Assert.Contains("Button btnNext (650, 300, 150, 100)", screen);
-		Assert.Equal(12, PlayerPrefs.GetInt("HighScore"));
+		Assert.Equal(12.5f, PlayerPrefs.GetFloat("HighScore"));
 		host.Run("click 700 350");
 		Assert.Contains("background at (0, 0, 0), material stage2", host.Run("wait 0.02"));
-		Assert.Equal("12", Text("highscore"));
+		Assert.Equal("12.5", Text("highscore"));
 	}
 
 	[Theory]
@@ -146,11 +146,11 @@ public class GameTests
 		host.Run("release");
 		Score2.lastBallCount = 0;
 		Score.score = score;
-		PlayerPrefs.SetInt("HighScore", 20);
+		PlayerPrefs.SetFloat("HighScore", 20);
 		string screen = host.Run("floor");
 		Assert.Contains(shown, screen);
 		Assert.DoesNotContain("btnNext", screen);
-		Assert.Equal(20, PlayerPrefs.GetInt("HighScore"));
+		Assert.Equal(20, PlayerPrefs.GetFloat("HighScore"));
 	}
 
 	[Fact]
