@@ -10,7 +10,7 @@ public class HighScore : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		((UnityEngine.Component)this).guiText.text = UnityEngine.PlayerPrefs.GetFloat("HighScore").ToString();
+		guiText.text = UnityEngine.PlayerPrefs.GetFloat("HighScore").ToString();
 	}
 
 	public new virtual void Update()

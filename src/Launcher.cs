@@ -24,7 +24,7 @@ public class Launcher : UnityEngine.MonoBehaviour
 
 	public new virtual void Update()
 	{
-		if ((UnityEngine.Input.GetButtonDown("Fire1")))
+		if (UnityEngine.Input.GetButtonDown("Fire1"))
 		{
 				// Press only starts charging when the gauge is running, so presses after the stage
 				// ends are ignored.
@@ -35,12 +35,12 @@ public class Launcher : UnityEngine.MonoBehaviour
 				}
 			}
 
-			if ((UnityEngine.Input.GetButtonUp("Fire1")))
+			if (UnityEngine.Input.GetButtonUp("Fire1"))
 			{
 				if (isSavePower)
 				{
-					UnityEngine.GameObject shell = (UnityEngine.GameObject)UnityEngine.GameObject.Instantiate(shellPrefab, ((UnityEngine.Component)this).transform.position, UnityEngine.Quaternion.identity);
-					shell.rigidbody2D.velocity = (UnityEngine.Vector2)(((UnityEngine.Component)this).transform.up * (12 + Gage2.cooldown * 5));
+					UnityEngine.GameObject shell = (UnityEngine.GameObject)UnityEngine.GameObject.Instantiate(shellPrefab, transform.position, UnityEngine.Quaternion.identity);
+					shell.rigidbody2D.velocity = transform.up * (12 + Gage2.cooldown * 5);
 					isSavePower = false;
 					// One ball is spent per release; the floor hit later checks this count.
 					Score2.lastBallCount -= 1;

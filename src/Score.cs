@@ -16,7 +16,7 @@ public class Score : UnityEngine.MonoBehaviour
 
 	public new virtual void Update()
 	{
-		((UnityEngine.Component)this).guiText.text = score.ToString();
+		guiText.text = score.ToString();
 	}
 
 	public new virtual void Main()

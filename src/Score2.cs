@@ -19,7 +19,7 @@ public class Score2 : UnityEngine.MonoBehaviour
 
 	public new virtual void Update()
 	{
-		((UnityEngine.Component)this).guiText.text = lastBallCount.ToString();
+		guiText.text = lastBallCount.ToString();
 	}
 
 	public new virtual void Main()

@@ -14,7 +14,7 @@ public class Score3 : UnityEngine.MonoBehaviour
 
 	public new virtual void Update()
 	{
-		((UnityEngine.Component)this).guiText.text = TitleMenu.scoreTotal.ToString();
+		guiText.text = TitleMenu.scoreTotal.ToString();
 	}
 
 	public new virtual void Main()
