@@ -35,9 +35,8 @@ public class Floor : UnityEngine.MonoBehaviour
 
 		UnityEngine.GameObject gHuman = UnityEngine.GameObject.Find("human");
 		UnityEngine.GameObject gShooter = UnityEngine.GameObject.Find("shooter");
-		float randomPosition;
 		// Human and shooter share one random x, so the shooter stays 1.39 units left of the human.
-		randomPosition = UnityEngine.Random.Range(0, 6f);
+		float randomPosition = UnityEngine.Random.Range(0, 6f);
 		gHuman.transform.position = new UnityEngine.Vector3(randomPosition, gHuman.transform.position.y, gHuman.transform.position.z);
 		gShooter.transform.position = new UnityEngine.Vector3(randomPosition - 1.39f, gShooter.transform.position.y, gShooter.transform.position.z);
 
