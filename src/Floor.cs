@@ -23,7 +23,7 @@ public class Floor : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Any ball hitting the floor ends its shot. Clearing isStopGage and cooldown restarts the aim
+	/// Any ball hitting the floor ends its shot. Clearing isStopGage and Gage1.value restarts the aim
 	/// swing from zero.
 	/// </summary>
 	public new virtual void OnCollisionEnter2D(UnityEngine.Collision2D collision)
@@ -31,7 +31,7 @@ public class Floor : UnityEngine.MonoBehaviour
 		// The half-second delay lets the ball visibly land before it is removed.
 		UnityEngine.Object.Destroy(collision.gameObject, 0.5f);
 		Launcher.isStopGage = false;
-		Gage1.cooldown = 0;
+		Gage1.value = 0;
 
 		UnityEngine.GameObject gHuman = UnityEngine.GameObject.Find("human");
 		UnityEngine.GameObject gShooter = UnityEngine.GameObject.Find("shooter");

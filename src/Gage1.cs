@@ -6,7 +6,7 @@ public class Gage1 : UnityEngine.MonoBehaviour
 	public UnityEngine.Texture2D bgImage;
 	public UnityEngine.Texture2D fgImage;
 	[NonSerialized]
-	public static float cooldown;
+	public static float value;
 	public bool isUp;
 	[NonSerialized]
 	public static bool flag;
@@ -27,8 +27,8 @@ public class Gage1 : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(420, 70, 110, 21));
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 110, 21), bgImage, UnityEngine.ScaleMode.StretchToFill, true, 10f);
-		// Inner group width clips the bar, e.g. cooldown 0.5 shows 53 of 106 pixels.
-		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(2, 2, cooldown * 106, 17));
+		// Inner group width clips the bar, e.g. value 0.5 shows 53 of 106 pixels.
+		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(2, 2, value * 106, 17));
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 106, 17), fgImage, UnityEngine.ScaleMode.StretchToFill, true, 10f);
 		UnityEngine.GUI.EndGroup();
 		UnityEngine.GUI.EndGroup();
@@ -42,27 +42,27 @@ public class Gage1 : UnityEngine.MonoBehaviour
 			// isUp means falling toward 0; the value bounces between 0 and 1, clamped at each end.
 			if (isUp)
 			{
-				if (cooldown > 0)
+				if (value > 0)
 				{
 					// A full sweep takes TitleMenu.speed seconds, e.g. 1.2 s at start.
-					cooldown -= UnityEngine.Time.deltaTime / TitleMenu.speed;
+					value -= UnityEngine.Time.deltaTime / TitleMenu.speed;
 				}
 				else
 				{
 					isUp = false;
-					cooldown = 0;
+					value = 0;
 				}
 			}
 			else
 			{
-				if (cooldown < 1)
+				if (value < 1)
 				{
-					cooldown += UnityEngine.Time.deltaTime / TitleMenu.speed;
+					value += UnityEngine.Time.deltaTime / TitleMenu.speed;
 				}
 				else
 				{
 					isUp = true;
-					cooldown = 1.0f;
+					value = 1.0f;
 				}
 			}
 		}

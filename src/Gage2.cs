@@ -7,7 +7,7 @@ public class Gage2 : UnityEngine.MonoBehaviour
 	public Texture2D bgImage;
 	public Texture2D fgImage;
 	[NonSerialized]
-	public static float cooldown = 1.0f;
+	public static float value = 1.0f;
 	public bool isUp = true;
 	[NonSerialized]
 	public static bool flag;
@@ -24,7 +24,7 @@ public class Gage2 : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(420, 30, 110, 21));
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 110, 21), bgImage, UnityEngine.ScaleMode.StretchToFill, true, 10f);
-		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(2, 2, cooldown * 106, 17));
+		UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(2, 2, value * 106, 17));
 		UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 106, 17), fgImage, UnityEngine.ScaleMode.StretchToFill, true, 10f);
 		UnityEngine.GUI.EndGroup();
 		UnityEngine.GUI.EndGroup();
@@ -36,14 +36,14 @@ public class Gage2 : UnityEngine.MonoBehaviour
 		// gauge.
 		if (Launcher.isSavePower)
 		{
-			if (cooldown < 1)
-				cooldown += UnityEngine.Time.deltaTime / TitleMenu.speed;
+			if (value < 1)
+				value += UnityEngine.Time.deltaTime / TitleMenu.speed;
 		}
 		else
 		{
 			// Reset to 0 between shots; left alone when stopped so the final bar stays visible.
 			if (!Launcher.isStopGage)
-				cooldown = 0;
+				value = 0;
 		}
 	}
 

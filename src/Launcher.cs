@@ -40,7 +40,7 @@ public class Launcher : UnityEngine.MonoBehaviour
 				if (isSavePower)
 				{
 					UnityEngine.GameObject shell = (UnityEngine.GameObject)UnityEngine.GameObject.Instantiate(shellPrefab, transform.position, UnityEngine.Quaternion.identity);
-					shell.rigidbody2D.velocity = transform.up * (12 + Gage2.cooldown * 5);
+					shell.rigidbody2D.velocity = transform.up * (12 + Gage2.value * 5);
 					isSavePower = false;
 					// One ball is spent per release; the floor hit later checks this count.
 					Score2.lastBallCount -= 1;

@@ -8,7 +8,7 @@ public class GameTests
 	static Host Stage(int played = 0)
 	{
 		PlayerPrefs.SetFloat("HighScore", 0);
-		Gage1.cooldown = 0;
+		Gage1.value = 0;
 		Host host = new Host();
 		host.Run("wait 0.02");
 		TitleMenu.stageIndex = played;
@@ -65,13 +65,13 @@ public class GameTests
 		Assert.Contains("Texture (422, 72, 35.3, 17)", screen);
 		Assert.Contains("shooter at (0, -2, 0), rotation 60° about (0, 0, 1)", screen);
 		host.Run("wait 1.6");
-		Assert.InRange(Gage1.cooldown, 0.3f, 0.37f);
+		Assert.InRange(Gage1.value, 0.3f, 0.37f);
 		host.Run("wait 1");
-		Assert.InRange(Gage1.cooldown, 0.4f, 0.47f);
+		Assert.InRange(Gage1.value, 0.4f, 0.47f);
 		host.Run("press");
-		float held = Gage1.cooldown;
+		float held = Gage1.value;
 		host.Run("wait 0.5");
-		Assert.Equal(held, Gage1.cooldown);
+		Assert.Equal(held, Gage1.value);
 	}
 
 	[Fact]
@@ -113,7 +113,7 @@ public class GameTests
 	{
 		Host host = Shot();
 		Assert.Contains("ball(Clone)", host.Run("floor"));
-		Assert.InRange(Gage1.cooldown, 0, 0.02f);
+		Assert.InRange(Gage1.value, 0, 0.02f);
 		Vector3 human = GameObject.Find("human").transform.position;
 		Assert.NotEqual(1.39f, human.x);
 		Assert.Equal(human.x - 1.39f, GameObject.Find("shooter").transform.position.x, 4);
